@@ -1,0 +1,14 @@
+namespace ICSharpCode.SharpZipLib.Zip
+{
+    /// <summary>
+    /// Values are the method numbers written in zip headers, so they must not change.
+    /// </summary>
+    public enum CompressionMethod
+    {
+        Stored = 0,
+        Deflated = 8,
+        Deflate64 = 9,
+        BZip2 = 11,
+        WinZipAES = 99,
+    }
+}
