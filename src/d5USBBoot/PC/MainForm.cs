@@ -12,7 +12,7 @@ namespace d5USBBoot.PC
         {
             InitializeComponent();
 
-            Text = Program.settings.applicationName + " " + Program.settings.applicationVersion.ToString();
+            Text = Program.settings.applicationName + " " + Program.settings.applicationVersion;
             // In autorun the install starts by itself, so the button is hidden.
             installButton.Visible = Program.settings.installEnabled && !Program.settings.installAutorun;
         }
@@ -102,7 +102,7 @@ namespace d5USBBoot.PC
         {
             try
             {
-                string systemDir = Path.Combine( Program.settings.dasa5Dir, "System" );
+                string systemDir = Path.GetFullPath( Path.Combine( Program.settings.dasa5Dir, "System" ) );
                 string executable = Path.Combine( systemDir, "d5TerminalPC.exe" );
                 
                 ProcessStartInfo info = new ProcessStartInfo( executable, "-o" );
