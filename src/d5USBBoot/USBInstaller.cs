@@ -153,11 +153,13 @@ namespace d5USBBoot
 
                     // The whole argument is quoted so a path with spaces stays one argument.
                     string args = String.Format( "\"-file={0}\"", saveName );
-                    System.Diagnostics.Process process = System.Diagnostics.Process.Start( d5Installer, args );
-                    process.WaitForExit();
-                    File.Delete( saveName );
+                    using ( System.Diagnostics.Process process = System.Diagnostics.Process.Start( d5Installer, args ) )
+                    {
+                        process.WaitForExit();
+                        File.Delete( saveName );
 
-                    return process.ExitCode == 0;
+                        return process.ExitCode == 0;
+                    }
                 }
             }
             finally

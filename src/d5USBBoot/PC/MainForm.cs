@@ -108,8 +108,10 @@ namespace d5USBBoot.PC
                 ProcessStartInfo info = new ProcessStartInfo( executable, "-o" );
                 info.WorkingDirectory = systemDir;
 
-                Process process = Process.Start( info );
-                process.WaitForInputIdle();
+                using ( Process process = Process.Start( info ) )
+                {
+                    process.WaitForInputIdle();
+                }
             }
             catch
             {
