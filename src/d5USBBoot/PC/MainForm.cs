@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using d5USBBoot;
 using System.IO;
 using System.Diagnostics;
 
@@ -55,7 +54,7 @@ namespace d5USBBoot.PC
             {
                 Cursor.Current = Cursors.WaitCursor;
                 // Null keeps Start.exe from being copied.
-                USBInstaller installer = new d5USBBoot.USBInstaller( null );
+                USBInstaller installer = new USBInstaller( null );
 
                 installer.Message += OnMessage;
                 try
