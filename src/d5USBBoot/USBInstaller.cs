@@ -136,7 +136,6 @@ namespace d5USBBoot
         /// </summary>
         public bool InstallApplication()
         {
-            string ins5Name = "Application.ins5";
             string saveName = Path.Combine( installDir, applicationName + ".ins5" );
 
             OnMessage( "Extracting " + Path.GetFileName( saveName ) );
@@ -145,7 +144,7 @@ namespace d5USBBoot
             fh.Message += OnMessage;
             try
             {
-                using ( Stream fi = fh.GetEmbeddedFile( ins5Name ) )
+                using ( Stream fi = fh.GetEmbeddedFile( "Application.ins5" ) )
                 {
                     fh.SaveStream( fi, saveName );
 

@@ -47,9 +47,7 @@ namespace d5USBBoot.PC
         {
             try
             {
-                System.IO.Stream xmlSource = fh.GetEmbeddedFile( "d5USBBoot.xml" );
-
-                settings.ReadSettings( xmlSource );
+                settings.ReadSettings( fh.GetEmbeddedFile( "d5USBBoot.xml" ) );
                 USBInstaller.SetStrings( settings.dasa5Dir, settings.d5InstallerFileName, settings.applicationName );
             }
             catch ( Exception exception )
