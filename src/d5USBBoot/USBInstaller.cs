@@ -144,9 +144,9 @@ namespace d5USBBoot
             fh.Message += OnMessage;
             try
             {
-                using ( Stream fi = fh.GetEmbeddedFile( "Application.ins5" ) )
+                using ( Stream package = fh.GetEmbeddedFile( "Application.ins5" ) )
                 {
-                    fh.SaveStream( fi, saveName );
+                    fh.SaveStream( package, saveName );
 
                     OnMessage( "Running d5Installer" );
 
